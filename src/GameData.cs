@@ -9,8 +9,7 @@ public static class GameData
 	/// Each entry is "WORD,CATEGORY", split on the comma by Hangwoman. The category must match the
 	/// stored category name upper-cased, or the entry never appears outside the mix. A word must
 	/// contain no comma, since only the first two split parts are read. Spaces inside a word are
-	/// revealed at the start of every round and shown as line breaks. Duplicate entries are kept as
-	/// they are, so such a word can come up twice in one pass through the list.
+	/// revealed at the start of every round and shown as line breaks.
 	/// </summary>
 	public static string[] data =
     {
@@ -271,7 +270,6 @@ public static class GameData
 		"BOBSLEIGH,SPORT",
 		"LUGE,SPORT",
 		"PATINAGE ARTISTIQUE,SPORT",
-		"PATINAGE,SPORT",
 		"SUMO,SPORT",
 		"CHEVILLE,CORPS",
 		"CERVEAU,CORPS",
@@ -299,7 +297,6 @@ public static class GameData
 		"BRAS,CORPS",
 		"MUSCLE,CORPS",
 		"HANCHE,CORPS",
-		"BOUCHE,CORPS",
 		"GENCIVE,CORPS",
 		"LÉVRE,CORPS",
 		"COU,CORPS",

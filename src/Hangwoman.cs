@@ -109,9 +109,9 @@ public class Hangwoman : MonoBehaviour {
         {
             ReloadWords();
         }
-        // Random.Range with ints excludes its upper bound, so the last remaining word is never
-        // picked unless it is the only one. With 3 words, only indices 0 and 1 can come up.
-        string[] word = (string[])words[UnityEngine.Random.Range(0,words.Count-1)];
+        // Random.Range with ints excludes its upper bound, so the count lets every remaining word
+        // come up.
+        string[] word = (string[])words[UnityEngine.Random.Range(0,words.Count)];
 
         // Takes the drawn word out so that it does not repeat before the next refill.
         words.Remove(word);
