@@ -13,7 +13,7 @@ public static class Program
 	/// <summary>
 	/// A to Z, and the accented letters of GameData that no letter group of Hangwoman uncovers.
 	/// </summary>
-	const string keys = "ABCDEFGHIJKLMNOPQRSTUVWXYZÀÂÊËÏ";
+	public const string keys = "ABCDEFGHIJKLMNOPQRSTUVWXYZÀÂÊËÏ";
 
 	static void Main()
 	{

@@ -60,7 +60,7 @@ public class GameTests : IDisposable
 	/// </summary>
 	static string Reveal()
 	{
-		foreach (char key in "ABCDEFGHIJKLMNOPQRSTUVWXYZÀÂÊËÏ")
+		foreach (char key in Program.keys)
 		{
 			Program.Type(key.ToString());
 		}
