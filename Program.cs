@@ -5,8 +5,9 @@ using System.Text;
 using UnityEngine;
 
 /// <summary>
-/// The start: does the engine's part for the game's three scenes, builds them in code from the
-/// scripts of src/, turns typed lines into clicks and key releases, and prints the screen as text.
+/// The console player: does the engine's part for the game's three scenes, builds them in code
+/// from the scripts of src/, turns typed lines into clicks and key releases, and prints the
+/// screen as text.
 /// </summary>
 public static class Program
 {

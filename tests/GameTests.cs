@@ -9,7 +9,8 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Plays the start's scenes through the scripts of src/, one test a job, then the rules they rest on.
+/// Plays the console player's scenes through the scripts of src/: what the player does first, then
+/// the rules it rests on.
 /// </summary>
 public class GameTests : IDisposable
 {

@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine, which no registry serves: scenes, frames, input, stored
 // preferences and random numbers. Boot, Frame, ReleaseKey and quitCalled are the stand-in's own,
-// for the start and the tests, which do the engine's part.
+// for the console player and the tests, which do the engine's part.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -16,7 +16,7 @@ namespace UnityEngine
 		public static int loadedLevel;
 
 		/// <summary>
-		/// Set by Quit; the start ends when it sees it.
+		/// Set by Quit; the console player ends when it sees it.
 		/// </summary>
 		public static bool quitCalled;
 
@@ -113,7 +113,7 @@ namespace UnityEngine
 		internal static HashSet<KeyCode> released = new HashSet<KeyCode>();
 
 		/// <summary>
-		/// True in the frame after the start released the key.
+		/// True in the frame after the console player released the key.
 		/// </summary>
 		public static bool GetKeyUp(KeyCode key)
 		{

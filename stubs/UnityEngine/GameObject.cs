@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine, which no registry serves: objects, their components and
 // hierarchy, and the messages between them, with only the members that the game's scripts, the
-// start, the tests and the HOTween replacement call.
+// console player, the tests and the HOTween replacement call.
 using System;
 using System.Collections.Generic;
 using System.Linq;
