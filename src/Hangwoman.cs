@@ -183,8 +183,8 @@ public class Hangwoman : MonoBehaviour {
 	/// Called through SendMessage by LetterClick with the key's text.
 	/// </summary>
 	private void OnLetterChosen(string letter) {
-		bool good = CheckLetter(letter);
-		if (good) {
+		bool in_word = CheckLetter(letter);
+		if (in_word) {
 			BroadcastMessage("OnGood", letter);
 			if (!word_to_show.Contains("_")) {
 				BroadcastMessage("OnGameWon", SendMessageOptions.DontRequireReceiver);
